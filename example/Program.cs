@@ -11,6 +11,7 @@ public static class Program
     const float TimeLimit = 60;
     static readonly string[] styles = { "default", "continue", "retry", "mission select", "pause", "next mission", "mission label" };
     static readonly string[] predators = { "Lion", "Wolf", "Boar" };
+    static GunHanddle gun;
 
     public static void Main(string[] args)
     {
@@ -69,7 +70,7 @@ public static class Program
         string missions = string.Join(",", Enumerable.Range(1, 8).Select(n => "Mission" + n).Where(key => PlayerPrefs.GetInt(key) == 1));
         Console.WriteLine("level " + Application.loadedLevel + " | timer " + timerClass.myTimer.ToString("0.00")
             + " | enemies " + GameObject.FindGameObjectsWithTag("Enemy").Length + " | timeScale " + Time.timeScale
-            + " | volume " + AudioListener.volume + " | prefs " + missions);
+            + " | volume " + AudioListener.volume + " | gun " + (gun != null && gun.enabled ? "on" : "off") + " | prefs " + missions);
         foreach (string item in Engine.drawn)
         {
             Console.WriteLine("  " + item);
@@ -79,6 +80,7 @@ public static class Program
     // Level 0 is the mission select, 1 to 5 the kill-deer missions, 6 to 8 the save-deer missions.
     static void BuildLevel(int level)
     {
+        gun = null;
         if (level == 0)
         {
             new GameObject("Mission select").AddComponent<AdmobInterstitial>();
@@ -87,7 +89,8 @@ public static class Program
         GameObject player = new GameObject("Player");
         timerClass timer = player.AddComponent<timerClass>();
         timer.timeLimit = TimeLimit;
-        Component[] parts = { player.AddComponent<FPSController>(), player.AddComponent<FPSInputController>(), player.AddComponent<GunHanddle>(), timer };
+        gun = player.AddComponent<GunHanddle>();
+        Component[] parts = { player.AddComponent<FPSController>(), player.AddComponent<FPSInputController>(), gun, timer };
         bool saveDeer = level > 5;
         for (int i = 0; i < (saveDeer ? 3 : level * 2); i++)
         {

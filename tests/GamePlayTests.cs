@@ -85,7 +85,8 @@ public class GamePlayTests
         Assert.Equal(1, Game.Count(output, Ad));
 
         float timeLeft = timerClass.myTimer;
-        Game.Then("click 800 420", "wait 1");
+        output = Game.Then("click 800 420", "wait 1");
+        Assert.Contains("| gun on |", output);
         Assert.False(Game.Shows("pauseDialogue"));
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(1, AudioListener.volume);

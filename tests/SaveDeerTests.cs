@@ -49,7 +49,7 @@ public class SaveDeerTests
         Assert.Equal(0, Time.timeScale);
         Assert.Equal(0, AudioListener.volume);
 
-        Game.Then("click 800 420");
+        Assert.Contains("| gun on |", Game.Then("click 800 420"));
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(1, AudioListener.volume);
 

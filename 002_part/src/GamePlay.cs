@@ -241,7 +241,7 @@ enemycount = enemy.Length;
                  AudioListener.volume = 1;
                  fcontroller.enabled = true;
                 fpinputcontroller.enabled = true;
-                gunhandle.enabled = false;
+                gunhandle.enabled = true;
                 isRedarShowing = false;
                 timer.enabled = true;
 

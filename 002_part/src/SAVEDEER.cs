@@ -300,7 +300,7 @@ public class SAVEDEER : MonoBehaviour
                 AudioListener.volume = 1f;
                 fcontroller.enabled = true;
                 fpinputcontroller.enabled = true;
-                gunhandle.enabled = false;
+                gunhandle.enabled = true;
                 isRedarShowing = false;
                 timer.enabled = true;
             } //end of continue button
