@@ -147,7 +147,7 @@ public class SAVEDEER : MonoBehaviour
 
         if (SAVEDEER.clear)
         {
-            #region pause
+            #region clear
             Pause_button = false;
             AudioListener.volume = 0f;
             fcontroller.enabled = false;
